@@ -68,7 +68,7 @@ namespace ZenviTix.Tests
             {
                 try
                 {
-                    while (DesktopDrapeTools.FindWindow("Shell_TrayWnd", null) == IntPtr.Zero)
+                    while (!TaskbarShown())
                     {
                         System.Threading.Thread.Sleep(50);
                     }
