@@ -24,7 +24,7 @@ namespace ZenviTix
                         Point mousePos = Cursor.Position;
                         // Captures the window under the cursor at launch so the clear area starts
                         // over it; these fields become the clear area's bounds.
-                        DesktopDrapeTools.GetControlUnderCursorRect(mousePos.X,  Cursor.Position.Y, ref startupTransparentLeft, ref startupTransparentTop, ref startupTransparentWidth, ref  startupTransparentHeight);
+                        DesktopDrapeTools.GetControlUnderCursorRect(mousePos.X, mousePos.Y, ref startupTransparentLeft, ref startupTransparentTop, ref startupTransparentWidth, ref startupTransparentHeight);
                         break;
                     case "-fullscreen":
                         _drapeType = DrapeTypes.FullScreen;
