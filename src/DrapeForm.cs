@@ -59,7 +59,7 @@ namespace ZenviTix
                 {
                     // Bounds are set before maximizing so the form covers the whole primary
                     // screen, taskbar included; the taskbar is hidden while in these modes.
-                    Bounds = new Rectangle(Screen.PrimaryScreen.Bounds.Location, Screen.PrimaryScreen.Bounds.Size);
+                    Bounds = Screen.PrimaryScreen.Bounds;
                     DesktopDrapeTools.ShowOrHideTaskbar(false);
                     WindowState = FormWindowState.Maximized;
                 }
@@ -69,7 +69,7 @@ namespace ZenviTix
                     // form would not take effect. It then covers only the working area, so the
                     // taskbar stays visible.
                     WindowState = FormWindowState.Normal;
-                    Bounds = new Rectangle(Screen.PrimaryScreen.WorkingArea.Location, Screen.PrimaryScreen.WorkingArea.Size);
+                    Bounds = Screen.PrimaryScreen.WorkingArea;
                     DesktopDrapeTools.ShowOrHideTaskbar(true);
                 }
                 ResizeMoveMenuItem.Enabled = _drapeType == DrapeTypes.Background;
